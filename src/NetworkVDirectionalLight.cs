@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using VarwinCore;
 using Unity.Netcode;
 using Varwin;
 using Varwin.Core.Behaviours.ConstructorLib;

@@ -1,7 +1,7 @@
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
-using Varwin.Core.Behaviours.ConstructorLib.LightBehaviour;
+using static Varwin.Core.Behaviours.ConstructorLib.LightBehaviour;
 using Varwin.Public;
 using Varwin;
 

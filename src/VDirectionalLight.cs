@@ -1,0 +1,41 @@
+using UnityEngine;
+using Varwin.Core.Behaviours.ConstructorLib;
+
+namespace Varwin.Types.VDirectionalLight_5fbef84b1dea4711a634092a16246570
+{
+    /// <summary>
+    /// The directional light object's own script: reads and writes the intensity, colour, shadow
+    /// type and shadow strength of the Light on its GameObject, keeping no copy of its own so the
+    /// Light is the one state that the wrapper and the network mirror share.
+    /// </summary>
+    public class VDirectionalLight : VarwinObject
+    {
+        private Light Light => GetComponent<Light>();
+
+        public float IntensityBlockly
+        {
+            get => Light.intensity;
+            set => Light.intensity = value;
+        }
+
+        public Color ColorBlockly
+        {
+            get => Light.color;
+            set => Light.color = value;
+        }
+
+        // ShadowType and LightShadows both list None, Hard and Soft in that order, so a cast maps
+        // each to its namesake.
+        public LightBehaviour.ShadowType ShadowTypeBlockly
+        {
+            get => (LightBehaviour.ShadowType) Light.shadows;
+            set => Light.shadows = (LightShadows) value;
+        }
+
+        public float ChangeShadowStrength
+        {
+            get => Light.shadowStrength;
+            set => Light.shadowStrength = value;
+        }
+    }
+}
