@@ -4,9 +4,8 @@ using Varwin.Core.Behaviours.ConstructorLib;
 namespace Varwin.Types.VDirectionalLight_5fbef84b1dea4711a634092a16246570
 {
     /// <summary>
-    /// The directional light object's own script: reads and writes the intensity, colour, shadow
-    /// type and shadow strength of the Light on its GameObject, keeping no copy of its own so the
-    /// Light is the one state that the wrapper and the network mirror share.
+    /// The light object's own script: its values are those of the Light on its GameObject, with no
+    /// copy kept, so the wrapper and the network mirror share the Light's state.
     /// </summary>
     public class VDirectionalLight : VarwinObject
     {

@@ -54,18 +54,12 @@ namespace Unity.Netcode
     /// </summary>
     public class NetworkObject : MonoBehaviour
     {
-        /// <summary>
-        /// Spawns the object as the server's copy.
-        /// </summary>
         public void Spawn()
         {
             Spawn(true);
         }
 
-        /// <summary>
-        /// Spawns the object as a client's copy, as a client does when the server's spawn message
-        /// arrives; the message's variable values must already be handed over.
-        /// </summary>
+        // As when the server's spawn message arrives, whose values must be handed over first.
         public void SpawnAsClient()
         {
             Spawn(false);

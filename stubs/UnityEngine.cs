@@ -44,10 +44,7 @@ namespace UnityEngine
             return _components.OfType<T>().ToArray();
         }
 
-        /// <summary>
-        /// Calls the named method on every component that has one, private ones too, as the
-        /// engine does for its messages such as FixedUpdate.
-        /// </summary>
+        // Private methods too, as the engine calls FixedUpdate.
         public void SendMessage(string methodName)
         {
             foreach (var component in _components.ToArray())
@@ -99,7 +96,7 @@ namespace UnityEngine
     {
         public float intensity = 1f;
         public Color color = new Color(1f, 1f, 1f, 1f);
-        public LightShadows shadows = LightShadows.None;
+        public LightShadows shadows;
         public float shadowStrength = 1f;
     }
 
@@ -155,21 +152,21 @@ namespace UnityEngine
 namespace UnityEngine.UI
 {
     /// <summary>
-    /// The canvas scaler the object's label carries; no layout here.
+    /// A plain component here.
     /// </summary>
     public class CanvasScaler : MonoBehaviour
     {
     }
 
     /// <summary>
-    /// The raycaster the object's label carries; no input here.
+    /// A plain component here.
     /// </summary>
     public class GraphicRaycaster : MonoBehaviour
     {
     }
 
     /// <summary>
-    /// The object's label; nothing is drawn here.
+    /// A plain component here.
     /// </summary>
     public class Text : MonoBehaviour
     {

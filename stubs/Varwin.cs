@@ -57,14 +57,11 @@ namespace Varwin
     }
 
     /// <summary>
-    /// Checks a value from the logic editor against a property's type.
+    /// Checks a value from the logic editor against a property's type: a registered key stands for
+    /// its value, a value of the type passes, a number converts to a numeric type.
     /// </summary>
     public static class Validation
     {
-        /// <summary>
-        /// A registered key stands for its value; a value of the type passes as it is; a number
-        /// converts to a numeric type; anything else fails.
-        /// </summary>
         public static bool ValidateAndConvert(object value, Type type, out object convertedValue)
         {
             if (value is string key && DynamicValueDictionary.Values.TryGetValue(key, out var registered))
@@ -107,7 +104,7 @@ namespace Varwin
     }
 
     /// <summary>
-    /// Logs an exception from the logic editor's call against the object instead of throwing it.
+    /// Logs an exception from the logic editor's call against the object.
     /// </summary>
     public static class DebugUtils
     {

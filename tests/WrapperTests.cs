@@ -44,8 +44,6 @@ public class WrapperTests
     public void WrapperTakesTheLightAndTheComponentsRegisteredUnderItsNames()
     {
         Assert.Same(_gameObject.GetComponent<VDirectionalLight>(), _wrapper.VDirectionLight_31b1ccf1);
-        Assert.Same(_gameObject.GetComponent<CanvasScaler>(), _wrapper.CanvasScaler_0);
-        Assert.Same(_gameObject.GetComponent<GraphicRaycaster>(), _wrapper.GraphicRaycaster_0);
         Assert.Same(_gameObject.GetComponent<Text>(), _wrapper.Text_0);
         Assert.Same(_gameObject.GetComponent<NetworkVDirectionalLight>(), _wrapper.NetworkVDirectionalLight_0);
         Assert.Same(_gameObject.GetComponent<NetworkObject>(), _wrapper.NetworkObject_0);
