@@ -76,8 +76,12 @@ namespace Varwin.Types.VDirectionalLight_5fbef84b1dea4711a634092a16246570
             }
             else
             {
-                // Clients only apply changes made after this point, so values already present at
-                // spawn do not pass through these handlers.
+                // The values present at spawn carry the server's state, so they are applied first;
+                // the handlers then apply each change made after this point.
+                _targetBehaviour.IntensityBlockly = IntensityBlockly.Value;
+                _targetBehaviour.ColorBlockly = ColorBlockly.Value;
+                _targetBehaviour.ShadowTypeBlockly = ShadowTypeBlockly.Value;
+                _targetBehaviour.ChangeShadowStrength = ChangeShadowStrength.Value;
                 IntensityBlockly.OnValueChanged += OnIntensityBlocklyChanged;
                 ColorBlockly.OnValueChanged += OnColorBlocklyChanged;
                 ShadowTypeBlockly.OnValueChanged += OnShadowTypeBlocklyChanged;
