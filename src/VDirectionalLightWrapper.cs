@@ -45,7 +45,7 @@ using Varwin;
 	        {
 	            // Reads go through the same error-reporting wrapper as writes, so a failing getter
 	            // is reported against this GameObject.
-	            get => DebugUtils.ExecuteFunctionWithTryCatch(() => VDirectionLight_31b1ccf1.IntensityBlockly,((Component) VarwinObjectDescriptor).gameObject);
+	            get => DebugUtils.ExecuteFunctionWithTryCatch(() => VDirectionLight_31b1ccf1.IntensityBlockly,VarwinObjectDescriptor.gameObject);
 	            set
 		        {
                     dynamic convertedValue;
@@ -65,14 +65,14 @@ using Varwin;
                         // The cast is needed because convertedValue is dynamic, and the light's
                         // property expects a float.
                         VDirectionLight_31b1ccf1.IntensityBlockly = (float) convertedValue;
-                    }, ((Component) VarwinObjectDescriptor).gameObject);
+                    }, VarwinObjectDescriptor.gameObject);
 		        }
 	        }
 	        [IgnoreLogicEditorGetter, Variable("glow color to ",zh:"發光顏色到",ko:"의 불빛 색 ",be:"цвет свечения")]
 	        [SourceTypeContainer(typeof(Color))]
 	        public dynamic ColorBlockly
 	        {
-	            get => DebugUtils.ExecuteFunctionWithTryCatch(() => VDirectionLight_31b1ccf1.ColorBlockly,((Component) VarwinObjectDescriptor).gameObject);
+	            get => DebugUtils.ExecuteFunctionWithTryCatch(() => VDirectionLight_31b1ccf1.ColorBlockly,VarwinObjectDescriptor.gameObject);
 	            set
 		        {
                     dynamic convertedValue;
@@ -87,14 +87,14 @@ using Varwin;
                     DebugUtils.ExecuteActionWithTryCatch(() =>
                     {
                         VDirectionLight_31b1ccf1.ColorBlockly = (Color) convertedValue;
-                    }, ((Component) VarwinObjectDescriptor).gameObject);
+                    }, VarwinObjectDescriptor.gameObject);
 		        }
 	        }
 	        [IgnoreLogicEditorGetter, Variable("shadows type to ",zh:"陰影類型為",ko:"의 그림자 유형 ",be:"тип теней")]
 	        [SourceTypeContainer(typeof(Varwin.Core.Behaviours.ConstructorLib.LightBehaviour.ShadowType))]
 	        public dynamic ShadowTypeBlockly
 	        {
-	            get => DebugUtils.ExecuteFunctionWithTryCatch(() => VDirectionLight_31b1ccf1.ShadowTypeBlockly,((Component) VarwinObjectDescriptor).gameObject);
+	            get => DebugUtils.ExecuteFunctionWithTryCatch(() => VDirectionLight_31b1ccf1.ShadowTypeBlockly,VarwinObjectDescriptor.gameObject);
 	            set
 		        {
                     dynamic convertedValue;
@@ -109,7 +109,7 @@ using Varwin;
                     DebugUtils.ExecuteActionWithTryCatch(() =>
                     {
                         VDirectionLight_31b1ccf1.ShadowTypeBlockly = (Varwin.Core.Behaviours.ConstructorLib.LightBehaviour.ShadowType) convertedValue;
-                    }, ((Component) VarwinObjectDescriptor).gameObject);
+                    }, VarwinObjectDescriptor.gameObject);
 		        }
 	        }
 		
@@ -117,7 +117,7 @@ using Varwin;
 	        [SourceTypeContainer(typeof(float))]
 	        public dynamic ChangeShadowStrength
 	        {
-	            get => DebugUtils.ExecuteFunctionWithTryCatch(() => VDirectionLight_31b1ccf1.ChangeShadowStrength,((Component) VarwinObjectDescriptor).gameObject);
+	            get => DebugUtils.ExecuteFunctionWithTryCatch(() => VDirectionLight_31b1ccf1.ChangeShadowStrength,VarwinObjectDescriptor.gameObject);
 	            set
 		        {
                     dynamic convertedValue;
@@ -132,7 +132,7 @@ using Varwin;
                     DebugUtils.ExecuteActionWithTryCatch(() =>
                     {
                         VDirectionLight_31b1ccf1.ChangeShadowStrength = (float) convertedValue;
-                    }, ((Component) VarwinObjectDescriptor).gameObject);
+                    }, VarwinObjectDescriptor.gameObject);
 		        }
 	        }
         }
